@@ -1,0 +1,109 @@
+using UnityEngine;
+using GoogleMobileAds;
+using GoogleMobileAds.Api;
+
+/// <summary>
+/// Loads one interstitial ad on start and shows it as soon as it is ready, at most once for the
+/// life of this object.
+/// </summary>
+public class AddyMasterMapControlScript : MonoBehaviour {
+
+    InterstitialAd interestial1;
+    private GameObject localGameController;
+    private GameControllerMaster localGameControllerMaster;
+    private GUIStyle customStyle1;
+
+
+    private string deviceID = "YOUR_TEST_DEVICE_ID";
+    private static string MY_ADD_UNIT1 = "YOUR_BANNER_AD_UNIT_ID";
+    private static string MY_ADD_UNIT2 = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+
+    private int counter1;
+    private bool IsIntLoaded;
+    private bool IsIntOpened;
+    private bool IsIntClosing;
+    private bool IsIntClosed;
+    private bool IsIntLeft;
+    private bool IsInterestialLoaded;
+    private bool IsItFailedToLoad;
+    private string failedMsg;
+
+	void Start () 
+    {
+        customStyle1 = new GUIStyle();
+        customStyle1.fontSize = 30;
+        customStyle1.normal.textColor = Color.white;
+
+        localGameController = GameObject.FindGameObjectWithTag("GameController");
+        localGameControllerMaster = localGameController.GetComponent<GameControllerMaster>();
+        counter1 = 0;
+        IsIntLoaded = false;
+        IsIntOpened = false;
+        IsIntClosing = false;
+        IsIntClosed = false;
+        IsIntLeft = false;
+        IsInterestialLoaded = false;
+        IsItFailedToLoad = false;
+        failedMsg = string.Empty;
+
+        // Handlers only record state in flags; they may be raised outside Unity's main loop, so
+        // the Show call stays in Update.
+        interestial1 = new InterstitialAd(MY_ADD_UNIT2);
+        interestial1.AdLoaded += delegate(object sender, System.EventArgs args)
+        {
+            IsIntLoaded = true;
+        };
+
+        interestial1.AdFailedToLoad += delegate(object sender, AdFailedToLoadEventArgs args)
+            {
+            IsItFailedToLoad = true;
+            // Keeps the failure message in failedMsg.
+            failedMsg = args.Message;
+        };
+
+        interestial1.AdOpened += delegate(object sender, System.EventArgs args)
+        {
+            IsIntOpened = true;
+        };
+
+        interestial1.AdClosing += delegate(object sender, System.EventArgs args)
+        {
+            IsIntClosing = true;
+        };
+
+        interestial1.AdClosed += delegate(object sender, System.EventArgs args)
+        {
+            IsIntClosed = true;
+        };
+
+
+        interestial1.AdLeftApplication += delegate(object sender, System.EventArgs args)
+        {
+            IsIntLeft = true;
+        };
+
+        // The request carries no extra targeting.
+        AdRequest request = new AdRequest.Builder().Build();
+        interestial1.LoadAd(request);
+
+	}
+	
+	// Update is called once per frame
+	void Update () 
+    {
+        // IsInterestialLoaded latches after the first show, so the ad is shown once even though
+        // IsLoaded stays true.
+        if (interestial1.IsLoaded() && !IsInterestialLoaded)
+        {
+            IsInterestialLoaded = true;
+            interestial1.Show();
+        }
+       
+	}
+
+    void OnGUI()
+    {
+
+
+    }
+}

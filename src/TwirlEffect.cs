@@ -1,0 +1,15 @@
+using UnityEngine;
+
+[ExecuteInEditMode]
+[AddComponentMenu("Image Effects/Displacement/Twirl")]
+public class TwirlEffect : ImageEffectBase {
+	public Vector2 radius = new Vector2(0.3f, 0.3f);
+	public float angle = 50F;
+	public Vector2 center = new Vector2(0.5f, 0.5f);
+	
+	// Called by camera to apply image effect
+	void OnRenderImage (RenderTexture source, RenderTexture destination) {
+		// The fields are read every frame, so inspector changes show at once, even in edit mode.
+		ImageEffects.RenderDistortion (material, source, destination, angle, center, radius);
+	}
+}
