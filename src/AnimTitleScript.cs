@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Draws the animated title over the screen: nine frames play, then the last frame holds.
+/// Draws the animated title over the screen: nine frames play, the last frame holds, then the start
+/// screen follows.
 /// </summary>
 public class AnimTitleScript : MonoBehaviour {
     public AudioClip firstEffectSound;
@@ -93,6 +94,7 @@ public class AnimTitleScript : MonoBehaviour {
             else
             {
                  GUI.DrawTexture(textureRect, textTextures[8]);
+                 Application.LoadLevel(HashIDs.StartScreenSceneNumber);
             }
 
           

@@ -135,6 +135,9 @@ public class BulletMovement : MonoBehaviour {
 		CheckCollisionWithSpikeBombs (); // the numbers of bullets are very low, and collisions are few
 		CheckCollisionWithRivetBombs ();
 		CheckCollisionWithGlueBombs ();
+		CheckCollisionWithExtBomb1s ();
+		CheckCollisionWithBloodBaloons ();
+		CheckCollisionWithAnimVillians ();
 
 		// The building bound lists come from the controller and are only read once it reports its
 		// first info loaded; until then no wall stops the bullet.

@@ -1,0 +1,99 @@
+using UnityEngine;
+
+/// <summary>
+/// Settings screen: the music and SFX levels, 0 to 100, lowered and raised in steps of 10 and
+/// saved at once; the menu button and Escape return to the start screen.
+/// </summary>
+public class SettingsScreenScript : MonoBehaviour
+{
+    public Texture2D settingsBackground;
+    public Texture2D gotomenuButton;
+    public Texture2D musicLevelTex;
+    public Texture2D sfxLevelTex;
+    public Texture2D decreaseButton;
+    public Texture2D increaseButton;
+
+    public AudioClip buttonSelSound;
+
+    private float nativeWidth = 1920f;
+    private float nativeHeight = 1080f;
+
+    private Rect backtomenuRect = new Rect(800f, 900f, 360f, 90f);
+    private Rect musicTexRect = new Rect(400f, 300f, 500f, 100f);
+    private Rect musicDownRect = new Rect(950f, 300f, 100f, 100f);
+    private Rect musicValueRect = new Rect(1100f, 320f, 150f, 60f);
+    private Rect musicUpRect = new Rect(1250f, 300f, 100f, 100f);
+    private Rect sfxTexRect = new Rect(400f, 500f, 500f, 100f);
+    private Rect sfxDownRect = new Rect(950f, 500f, 100f, 100f);
+    private Rect sfxValueRect = new Rect(1100f, 520f, 150f, 60f);
+    private Rect sfxUpRect = new Rect(1250f, 500f, 100f, 100f);
+
+    private int bgMusicValue;
+    private int sfxValue;
+    private GUIStyle customStyle1;
+
+    void Awake()
+    {
+        bgMusicValue = PlayerPrefs.GetInt(HashIDs.BgMusicLevelStr);
+        sfxValue = PlayerPrefs.GetInt(HashIDs.SFXVolumeLevelStr);
+
+        customStyle1 = new GUIStyle();
+        customStyle1.fontSize = 50;
+        customStyle1.normal.textColor = Color.white;
+    }
+
+    void OnGUI()
+    {
+        float rx = Screen.width / nativeWidth;
+        float ry = Screen.height / nativeHeight;
+        GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, new Vector3(rx, ry, 1));
+
+        GUI.DrawTexture(new Rect(0f, 0f, nativeWidth, nativeHeight), settingsBackground);
+
+        GUI.DrawTexture(musicTexRect, musicLevelTex);
+        if (GUIButtonNewStyle(musicDownRect, decreaseButton))
+        {
+            bgMusicValue = SaveTheLevel(HashIDs.BgMusicLevelStr, bgMusicValue - 10);
+        }
+        GUI.Box(musicValueRect, bgMusicValue.ToString(), customStyle1);
+        if (GUIButtonNewStyle(musicUpRect, increaseButton))
+        {
+            bgMusicValue = SaveTheLevel(HashIDs.BgMusicLevelStr, bgMusicValue + 10);
+        }
+
+        GUI.DrawTexture(sfxTexRect, sfxLevelTex);
+        if (GUIButtonNewStyle(sfxDownRect, decreaseButton))
+        {
+            sfxValue = SaveTheLevel(HashIDs.SFXVolumeLevelStr, sfxValue - 10);
+        }
+        GUI.Box(sfxValueRect, sfxValue.ToString(), customStyle1);
+        if (GUIButtonNewStyle(sfxUpRect, increaseButton))
+        {
+            sfxValue = SaveTheLevel(HashIDs.SFXVolumeLevelStr, sfxValue + 10);
+        }
+
+        if (GUIButtonNewStyle(backtomenuRect, gotomenuButton) || Input.GetKeyDown(KeyCode.Escape))
+        {
+            AudioSource.PlayClipAtPoint(buttonSelSound, transform.position);
+            Application.LoadLevel(HashIDs.StartScreenSceneNumber);
+        }
+    }
+
+    /// <summary>
+    /// Keeps the level within 0 to 100, saves it under the key and returns it.
+    /// </summary>
+    int SaveTheLevel(string key, int level)
+    {
+        level = (int)Mathf.Clamp(level, 0, 100);
+        AudioSource.PlayClipAtPoint(buttonSelSound, transform.position);
+        PlayerPrefs.SetInt(key, level);
+        PlayerPrefs.Save();
+        return level;
+    }
+
+    bool GUIButtonNewStyle(Rect localRect, Texture2D localTex)
+    {
+        GUI.DrawTexture(localRect, localTex);
+        return GUI.Button(localRect, "", "");
+    }
+}
