@@ -118,7 +118,9 @@ public static class Scenes
 		Obj("FuelOver", null, typeof(FuelOverControlScript));
 
 		// The level's parts that no master spawns are placed in it.
-		Place("SpikeBomb", "SpikeBomb", -20, 45, 0, typeof(SpikeBombControlScript)).GetComponent<SpikeBombControlScript>().oneSpike = spike;
+		SpikeBombControlScript placedSpikeBomb = Place("SpikeBomb", "SpikeBomb", -20, 45, 0, typeof(SpikeBombControlScript)).GetComponent<SpikeBombControlScript>();
+		placedSpikeBomb.oneSpike = spike;
+		placedSpikeBomb.splEffect = miniBlood;
 		GameObject blackBomb = Place("BlackBomb", null, 0, 30, -20, typeof(BlackBombControlScript));
 		blackBomb.GetComponent<BlackBombControlScript>().bussFire = Prefab("BlackBombFire", null, typeof(BlackBombFireControlEffect));
 		blackBomb.GetComponent<BlackBombControlScript>().targetPosition = new Vector3(0, 0, 20);
@@ -146,8 +148,8 @@ public static class Scenes
 
 	static void Test()
 	{
-		GameObject ball = Obj("TestBall", null, typeof(TestBallControlScript));
-		Obj("Touchy", null, typeof(TouchyScript)).GetComponent<TouchyScript>().touchyObject = ball;
+		Obj("TestBall", null, typeof(TestBallControlScript));
+		Obj("Touchy", null, typeof(TouchyScript)).GetComponent<TouchyScript>().touchyObject = Obj("TouchMarker", null);
 		Obj("TestIntro", null, typeof(TestControlScript), typeof(FPSController));
 		Obj("MainCamera", "MainCamera", typeof(Camera), typeof(SepiaToneEffect), typeof(TwirlEffect), typeof(VortexEffect), typeof(CameraControl));
 		Obj("OldMap", null, typeof(MapObjectControl));
