@@ -56,7 +56,7 @@ public static class Scenes
 		GameObject bloody1 = Prefab("Bloody1", null, typeof(Bloody1Script));
 		GameObject bloody2 = Prefab("Bloody2", null, typeof(Bloody2Script));
 
-		Obj("GameController", "GameController", typeof(GameControllerMaster));
+		Obj("GameController", "GameController", typeof(GameControllerMaster), typeof(HashIDs), typeof(Tags), typeof(PlayerMovementMaster));
 		GameObject bullet = Prefab("Bullet", null, typeof(BulletMovement));
 		bullet.GetComponent<BulletMovement>().headShotty = Prefab("HeadShot", null, typeof(HeadyShotDisplay));
 		Obj("Player", "Player", typeof(PlayerControllerNew)).GetComponent<PlayerControllerNew>().oneBullet = bullet;

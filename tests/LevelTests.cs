@@ -176,4 +176,17 @@ public class LevelTests : GameTest
 		Assert.False(gc.IsTimeLimitExpired);
 		Assert.Equal(300f, Find<TimerObjectScript>("TimerHero").guiTime);
 	}
+
+	[Fact]
+	public void LosingEveryParrotEndsTheLevelWithoutProgress()
+	{
+		GameControllerMaster gc = StartLevel();
+		Frames(5);
+		Assert.False(gc.IsAllBirdsLost);
+		foreach (GameObject parrot in GameObject.FindGameObjectsWithTag("AnimParrot")) parrot.GetComponent<AnimParrotControlScript>().ReduceHealth(100);
+		Until(() => gc.IsAllBirdsLost, 100);
+		Assert.Equal(400, gc.Score);
+		Until(() => Scene == HashIDs.MapLevelSceneNumber, 300);
+		Assert.Equal(1, PlayerPrefs.GetInt(HashIDs.CurrentTrackLevelStr));
+	}
 }

@@ -243,7 +243,8 @@ namespace UnityEngine
 	{
 		internal static System.Random rng = new System.Random(0);
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
-		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
+		/// <summary>Both ends included, as in Unity.</summary>
+		public static float Range(float min, float max) { return min + rng.Next(0, 16777217) / 16777216f * (max - min); }
 		public static Vector2 insideUnitCircle
 		{
 			get
