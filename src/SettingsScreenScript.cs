@@ -19,15 +19,6 @@ public class SettingsScreenScript : MonoBehaviour
     private float nativeHeight = 1080f;
 
     private Rect backtomenuRect = new Rect(800f, 900f, 360f, 90f);
-    private Rect musicTexRect = new Rect(400f, 300f, 500f, 100f);
-    private Rect musicDownRect = new Rect(950f, 300f, 100f, 100f);
-    private Rect musicValueRect = new Rect(1100f, 320f, 150f, 60f);
-    private Rect musicUpRect = new Rect(1250f, 300f, 100f, 100f);
-    private Rect sfxTexRect = new Rect(400f, 500f, 500f, 100f);
-    private Rect sfxDownRect = new Rect(950f, 500f, 100f, 100f);
-    private Rect sfxValueRect = new Rect(1100f, 520f, 150f, 60f);
-    private Rect sfxUpRect = new Rect(1250f, 500f, 100f, 100f);
-
     private int bgMusicValue;
     private int sfxValue;
     private GUIStyle customStyle1;
@@ -50,33 +41,33 @@ public class SettingsScreenScript : MonoBehaviour
 
         GUI.DrawTexture(new Rect(0f, 0f, nativeWidth, nativeHeight), settingsBackground);
 
-        GUI.DrawTexture(musicTexRect, musicLevelTex);
-        if (GUIButtonNewStyle(musicDownRect, decreaseButton))
-        {
-            bgMusicValue = SaveTheLevel(HashIDs.BgMusicLevelStr, bgMusicValue - 10);
-        }
-        GUI.Box(musicValueRect, bgMusicValue.ToString(), customStyle1);
-        if (GUIButtonNewStyle(musicUpRect, increaseButton))
-        {
-            bgMusicValue = SaveTheLevel(HashIDs.BgMusicLevelStr, bgMusicValue + 10);
-        }
-
-        GUI.DrawTexture(sfxTexRect, sfxLevelTex);
-        if (GUIButtonNewStyle(sfxDownRect, decreaseButton))
-        {
-            sfxValue = SaveTheLevel(HashIDs.SFXVolumeLevelStr, sfxValue - 10);
-        }
-        GUI.Box(sfxValueRect, sfxValue.ToString(), customStyle1);
-        if (GUIButtonNewStyle(sfxUpRect, increaseButton))
-        {
-            sfxValue = SaveTheLevel(HashIDs.SFXVolumeLevelStr, sfxValue + 10);
-        }
+        bgMusicValue = DrawLevelRow(300f, musicLevelTex, HashIDs.BgMusicLevelStr, bgMusicValue);
+        sfxValue = DrawLevelRow(500f, sfxLevelTex, HashIDs.SFXVolumeLevelStr, sfxValue);
 
         if (GUIButtonNewStyle(backtomenuRect, gotomenuButton) || Input.GetKeyDown(KeyCode.Escape))
         {
             AudioSource.PlayClipAtPoint(buttonSelSound, transform.position);
             Application.LoadLevel(HashIDs.StartScreenSceneNumber);
         }
+    }
+
+    /// <summary>
+    /// One row at height y: the label, the lower button, the value and the raise button. Returns
+    /// the level after any press.
+    /// </summary>
+    int DrawLevelRow(float y, Texture2D labelTex, string key, int level)
+    {
+        GUI.DrawTexture(new Rect(400f, y, 500f, 100f), labelTex);
+        if (GUIButtonNewStyle(new Rect(950f, y, 100f, 100f), decreaseButton))
+        {
+            level = SaveTheLevel(key, level - 10);
+        }
+        GUI.Box(new Rect(1100f, y + 20f, 150f, 60f), level.ToString(), customStyle1);
+        if (GUIButtonNewStyle(new Rect(1250f, y, 100f, 100f), increaseButton))
+        {
+            level = SaveTheLevel(key, level + 10);
+        }
+        return level;
     }
 
     /// <summary>
