@@ -553,6 +553,9 @@ public class GameControllerMaster : MonoBehaviour
 
 			SetTheTimerAccordingToLevel();
 			SetTheCiviliansAccordingToLevel();
+			LoadBuilding1Bounds();
+			LoadBuilding2Bounds();
+			LoadBuilding3Bounds();
 
 			loopCounter = 501;
 

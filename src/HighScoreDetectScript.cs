@@ -102,8 +102,12 @@ public class HighScoreDetectScript : MonoBehaviour {
 		int ScoreRecordNo = FindTheRightRecord();
 		// -10 means no slot was beaten; the table is then written back unchanged.
 		if(ScoreRecordNo >= 0 && ScoreRecordNo <= 4){
-			// Overwrites the first lower slot without shifting the rest down, so the entry already
-			// there is lost. Example: scores 50,40,30,20,10 and a new 45 give 50,45,30,20,10.
+			// Moves the entries from that slot down one place; the fifth falls off.
+			// Example: scores 50,40,30,20,10 and a new 45 give 50,45,40,30,20.
+			for(int i1 = 4 ; i1 > ScoreRecordNo; i1 --){
+				Scores[i1] = Scores[i1 - 1];
+				Names[i1] = Names[i1 - 1];
+			}
 			Scores[ScoreRecordNo] = HighScoreDetected;
 			Names[ScoreRecordNo] = NameString;
 		}

@@ -24,7 +24,7 @@ public class MiniPropellerScript : MonoBehaviour {
     {
         // The offset is rotated by the parent's Euler angles and then the parent position is
         // added, giving a world-space tail position every frame.
-        tempCalcPosition = RotatePointAroundPivot(tailOffset, transform.parent.position, transform.parent.transform.eulerAngles);
+        tempCalcPosition = RotatePointAroundPivot(tailOffset, Vector3.zero, transform.parent.transform.eulerAngles);
         tempCalcPosition += transform.parent.transform.position;
         transform.position = tempCalcPosition;
 

@@ -43,6 +43,34 @@ public class PartsTests : GameTest
 	}
 
 	[Fact]
+	public void ABulletAimedThroughALevelOneWallIsStoppedThere()
+	{
+		GameControllerMaster gc = StartLevel();
+		GameObject spikeBomb = Host.Live.Single(g => g.GetComponent<SpikeBombControlScript>() != null);
+		Vector3 camera = GameObject.FindGameObjectWithTag("MainCamera").transform.position;
+		spikeBomb.transform.position = Crosshair + (Crosshair - camera).normalized * 6f;
+		Tap(1650, 800);
+		Frames(1);
+		GameObject bullet = Host.Live.Single(g => g.GetComponent<BulletMovement>() != null);
+		Until(() => !bullet, 100);
+		Assert.Contains(gc.lstBuilding1Bounds, wall => wall.Contains(bullet.transform.position));
+		Assert.True(spikeBomb);
+	}
+
+	[Fact]
+	public void ABurnedZombieDiesAndCountsOnce()
+	{
+		GameControllerMaster gc = StartLevel();
+		Frames(701);
+		FireAt(GameObject.FindGameObjectWithTag("BloodBaloon"), Vector3.zero);
+		VilControllerScript zombie = Find<VilControllerScript>("AnimMaleZombie");
+		zombie.transform.position = Host.Live.Single(g => g.GetComponent<BloodPoolScript>() != null).transform.position;
+		Frames(30);
+		Assert.Equal(VilControllerScript.vilState.Die, zombie.currentState);
+		Assert.Equal(1, gc.TotalZombiesKilled);
+	}
+
+	[Fact]
 	public void HeadShotsOnAZombiePayTheDoubleBonus()
 	{
 		GameControllerMaster gc = StartLevel();
@@ -58,17 +86,21 @@ public class PartsTests : GameTest
 	}
 
 	[Fact]
-	public void TheBlackBombBurstsAndTakesTheCiviliansNearby()
+	public void TheBlackBombBurstsTakesTheCiviliansNearbyAndPullsInAZombie()
 	{
 		GameControllerMaster gc = StartLevel();
 		GameObject civilian = (GameObject)Object.Instantiate(Host.Live.Single(g => g.GetComponent<CivilMasterScript>() != null).GetComponent<CivilMasterScript>().animCivilian, new Vector3(0, 0, 22), Quaternion.identity);
+		VilControllerScript zombie = Find<VilControllerScript>("AnimMaleZombie");
+		zombie.transform.position = new Vector3(6, 0, 20);
 		Until(() => Count<BlackBombFireControlEffect>() == 1, 200);
 		Assert.True(Vector3.Distance(PlayerMovementMaster.BlackbombSuckingPoint, new Vector3(0, 0, 20)) < 1f);
 		Frames(2);
 		Assert.False(civilian);
 		Assert.Equal(1, gc.NoOfCiviliansDiedInThisLevel);
 		Assert.True(Drawn("civilLostTex"));
-		Assert.Equal(VilControllerScript.vilState.SuckStart, GameObject.FindGameObjectWithTag("AnimMaleZombie").GetComponent<VilControllerScript>().currentState);
+		Assert.Equal(VilControllerScript.vilState.SuckStart, zombie.currentState);
+		Frames(10);
+		Assert.Equal(PlayerMovementMaster.BlackbombSuckingPoint, zombie.transform.position);
 	}
 
 	[Fact]
@@ -82,7 +114,8 @@ public class PartsTests : GameTest
 		Frames(120);
 		Assert.True(heli.transform.position.x > -60f);
 		Assert.True(Vector3.Distance(rotor.transform.position, heli.transform.position) < 1f);
-		Assert.True(Vector3.Distance(tail.transform.position, heli.transform.position) > 5f);
+		// The helicopter has turned 80 degrees; the rotor stays the tail offset's length away.
+		Assert.Equal(System.Math.Sqrt(3 * 3 + 13 * 13), Vector3.Distance(tail.transform.position, heli.transform.position), 3);
 		Assert.Contains("sound explosionEffectSound", Host.TakeEvents());
 	}
 

@@ -10,6 +10,7 @@ public class ScoreAwardTests : GameTest
 		PlayerPrefs.SetInt(HashIDs.CurrentTrackLevelStr, level);
 		PlayerPrefs.SetInt(HashIDs.LevelEndScoreStr, money);
 		for (int i = 0; i < 5; i++) PlayerPrefs.SetInt("TopScore" + (i + 1), topScores[i]);
+		for (int i = 0; i < 5; i++) PlayerPrefs.SetString("TopScoreName" + (i + 1), "N" + i);
 		Load(HashIDs.FirstLevelSceneNumber);
 		Frames(2);
 		return Find<GameControllerMaster>("GameController");
@@ -41,7 +42,7 @@ public class ScoreAwardTests : GameTest
 	}
 
 	[Fact]
-	public void TheNewScoreTakesTheFirstLowerSlotWithoutShifting()
+	public void TheNewScoreTakesTheFirstLowerSlotAndPushesTheRestDown()
 	{
 		GameControllerMaster gc = StartLevel(1, new[] { 500, 400, 300, 200, 150 }, 250);
 		KillTheBat(gc);
@@ -49,8 +50,9 @@ public class ScoreAwardTests : GameTest
 		Host.Done();
 		Frames(1);
 		int[] saved = Enumerable.Range(1, 5).Select(i => PlayerPrefs.GetInt("TopScore" + i)).ToArray();
-		Assert.Equal(new[] { 500, 400, 350, 200, 150 }, saved);
-		Assert.Equal("Killer", PlayerPrefs.GetString(HashIDs.TopScoreNameStr3));
+		string[] names = Enumerable.Range(1, 5).Select(i => PlayerPrefs.GetString("TopScoreName" + i)).ToArray();
+		Assert.Equal(new[] { 500, 400, 350, 300, 200 }, saved);
+		Assert.Equal(new[] { "N0", "N1", "Killer", "N2", "N3" }, names);
 	}
 
 	[Fact]
