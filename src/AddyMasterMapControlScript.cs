@@ -106,4 +106,11 @@ public class AddyMasterMapControlScript : MonoBehaviour {
 
 
     }
+
+    // The native interstitial goes with this object, so no scene visit leaves one behind.
+    void OnDestroy()
+    {
+        if (interestial1 != null)
+            interestial1.Destroy();
+    }
 }

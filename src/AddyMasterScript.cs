@@ -23,10 +23,18 @@ public class AddyMasterScript : MonoBehaviour {
 
     private int counterForBannerShow;
     private bool IsBannerIsShowing;
+    private static AddyMasterScript keptAddyMaster;
 
 	void Awake () 
     {
-        // Survives scene loads, so a single banner carries across scenes.
+        // Survives scene loads, so a single banner carries across scenes; the copy that a
+        // reloaded title scene brings removes itself.
+        if (keptAddyMaster != null)
+        {
+            Destroy(gameObject);
+            return;
+        }
+        keptAddyMaster = this;
         DontDestroyOnLoad(transform.gameObject);        
 	}
 	

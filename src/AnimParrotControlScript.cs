@@ -73,8 +73,8 @@ public class AnimParrotControlScript : MonoBehaviour {
 		localGameController     = GameObject.FindGameObjectWithTag("GameController");
 		localGameControlMaster= localGameController.GetComponent<GameControllerMaster>();
 		
-		// The value is stored as an int and passed straight through as clip volume.
-		sfxValue = PlayerPrefs.GetInt(HashIDs.SFXVolumeLevelStr);
+		// The stored 0 to 100 level is scaled to the clip volume's 0 to 1.
+		sfxValue = PlayerPrefs.GetInt(HashIDs.SFXVolumeLevelStr) / 100.0f;
 		
 	    transform.position = GetARandomDestinationInRange();
 		
@@ -164,7 +164,7 @@ public class AnimParrotControlScript : MonoBehaviour {
 				else
 				{
 					// A netted parrot dies on reaching its target instead of choosing another.
-					Health = 0.0f;
+					ReduceHealth(100);
 				}
 			}
 			

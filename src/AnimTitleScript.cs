@@ -23,6 +23,7 @@ public class AnimTitleScript : MonoBehaviour {
     private bool IsFirstSoundPlayed;
     private bool IsSecondSoundPlayed;
     private int delayCounter1;
+    private float animStartTime;
 
     private float nativeWidth = 1920f;
     private float nativeHeight = 1080f;
@@ -54,11 +55,15 @@ public class AnimTitleScript : MonoBehaviour {
         // OnGUI can run several times per frame, so this delay counts GUI events rather than
         // frames.
         delayCounter1++;
+        if (delayCounter1 == 51)
+        {
+            animStartTime = Time.time;
+        }
         if (delayCounter1 > 50)
         {
-            // Phase steps ten times a second and wraps every 36, e.g. 3.4 seconds gives 34. The
-            // animation can start mid-cycle because it is based on Time.time.
-            int animPhase = (int)(Time.time * 10) % 36;
+            // Phase steps ten times a second from the end of the delay and wraps every 36, e.g.
+            // 3.4 seconds gives 34, so the animation always starts at its first frame.
+            int animPhase = (int)((Time.time - animStartTime) * 10) % 36;
             
             if (!IsFullCycleStarted)
             {

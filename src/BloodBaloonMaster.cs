@@ -60,9 +60,9 @@ public class BloodBaloonMaster : MonoBehaviour
                 // place.
                 ModifyPositionAccordingToCvls();
                 
-                // NoOfBloodBaloonsGenerated is never incremented here, so this cap does not stop
-                // spawning.
+                // Each spawn counts toward the cap, so spawning stops at NoOfBloodBaloons.
                 oneBloodBaloon1 = Instantiate(bloodBaloon1Sample, baloonPosition1, Quaternion.identity) as GameObject;
+                NoOfBloodBaloonsGenerated++;
 
             }
         }

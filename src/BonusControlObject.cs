@@ -194,11 +194,12 @@ public class BonusControlObject : MonoBehaviour
 			headShotCounter++;
 			
 			// The headshot window closes at frame 151 and clears the count, so a double must be
-			// reached before then.
+			// reached before then; a double still waiting to pay keeps its count.
 			if (headShotCounter % 151 == 0)
 			{
 				IsHeadShotHappened = false;
-                NoOfHeadShots = 0;
+                if (IsDoubleHeadShotHappened == false)
+                    NoOfHeadShots = 0;
 
                 IsSingleHeadShotEffectCanStart = false;
             }

@@ -46,11 +46,15 @@ public class CameraControl : MonoBehaviour
 			
 		if(IsZoomCanStart)
 		{
-			// Starting at 250, above the middle height 60, the rise never runs; the zoom ends only
-			// if the height is already within 0.3 of 60.
+			// The height moves toward the middle height 60, rising 0.2 or dropping 0.4 a frame;
+			// the zoom ends within 0.3 of 60.
 			if(cameraHeight.y<cameraMiddleHeight.y)
 			{
 				cameraHeight+=cameraHeightRiseVec;
+			}
+			else
+			{
+				cameraHeight-=cameraHeightDropVec;
 			}
 
 			if(Mathf.Abs(cameraHeight.y-cameraMiddleHeight.y)<0.3f)

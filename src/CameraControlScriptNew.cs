@@ -138,7 +138,7 @@ public class CameraControlScriptNew : MonoBehaviour {
 	
 	private void Awake()
 	{
-		oneFont = (Font)Resources.Load("AERO.ttf", typeof(Font));
+		oneFont = (Font)Resources.Load("AERO", typeof(Font));
 		
 		customTextStyle1 = new GUIStyle();
 		customTextStyle1.font = oneFont;
@@ -237,8 +237,9 @@ public class CameraControlScriptNew : MonoBehaviour {
 	
 	/// <summary>
 	/// Counts the frames during which the look target has not been changed. Every 102 frames it
-	/// compares the current target with the one saved at frame 101. If they match, the camera
-	/// counts as still and breathing may start.
+	/// compares the current target with the one saved at frame 101. If they match, or the only
+	/// motion is the breathing sway itself, the camera counts as still and breathing may start or
+	/// go on.
 	/// </summary>
 	void CheckForCameraStableOrNot()
 	{
@@ -257,7 +258,7 @@ public class CameraControlScriptNew : MonoBehaviour {
 			}
 			if (counterForCameraLookoutChecking % 102 == 0)
 			{
-				if (storedCameraLookout1 == storedCameraLookout2)
+				if (storedCameraLookout1 == storedCameraLookout2 || IsBreathingAdjustmentReallyCanStart)
 				{
 					IsCameraNotMovingAtAll = true;
 					counterForCameraLookoutChecking = 0;
@@ -429,7 +430,7 @@ public class CameraControlScriptNew : MonoBehaviour {
 			MouseTouchButton = new Vector2(Input.mousePosition.x / rx, Input.mousePosition.y / ry);
 			movementReferenceDistance = Vector2.Distance(MouseTouchButton,movementReferencePoint);
 			
-			Ray theRay = gameCamera.camera.ScreenPointToRay(MouseTouchButton);
+			Ray theRay = gameCamera.camera.ScreenPointToRay(Input.mousePosition);
 			Plane normalPlane = new Plane(Vector3.back, new Vector3(0, 0, 0));
 			float rayDistance;
 			if (normalPlane.Raycast(theRay, out rayDistance))
@@ -480,7 +481,7 @@ public class CameraControlScriptNew : MonoBehaviour {
 				// never set to true, so this guard does not block anything.
 				if (!IsScreenTouchSelected)
 				{
-					Ray theRay = gameCamera.camera.ScreenPointToRay(MouseTouchButton);
+					Ray theRay = gameCamera.camera.ScreenPointToRay(oneTouch.position);
 					Plane normalPlane = new Plane(Vector3.back, new Vector3(0, 40, 0));
 					float rayDistance;
 					if (normalPlane.Raycast(theRay, out rayDistance))
@@ -841,9 +842,9 @@ public class CameraControlScriptNew : MonoBehaviour {
 		}
 		
 		
-		// Aiming input is read inside OnGUI, which can run several times per frame, so one click
-		// or touch may be applied more than once per frame.
-		if (!localGameControllerMaster.IsGamePaused)
+		// Aiming input is read inside OnGUI, which runs for several events per frame; only the
+		// frame's repaint applies it, so one click or touch moves the aim once per frame.
+		if (!localGameControllerMaster.IsGamePaused && Event.current.type == EventType.Repaint)
 		{
 			
 			MoveByMouseNew ();

@@ -112,7 +112,7 @@ public class ChiefControlScript : MonoBehaviour
 			   // Continue plays the click sound and loads the loading scene.
 			   Application.LoadLevel(HashIDs.LoadingSceneNumber);			   
 		   }
-		   if (Input.GetKeyDown(KeyCode.Escape)) {
+		   if (Input.GetKeyDown(KeyCode.Escape) && Event.current.type == EventType.Repaint) {
 			    AudioSource.PlayClipAtPoint(buttonSelSound, transform.position);
 			   Application.LoadLevel(HashIDs.MapLevelSceneNumber);		
 			}	

@@ -47,7 +47,7 @@ public class ControlsObjectScript : MonoBehaviour
 
 
         // Escape leads to the same scene as the menu button, with the same sound.
-        if (Input.GetKeyDown(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape) && Event.current.type == EventType.Repaint)
         {
             AudioSource.PlayClipAtPoint(buttonSelSound, transform.position);
 

@@ -45,7 +45,7 @@ public class CreditsScreenScript : MonoBehaviour {
 			   
 		   }
 		   
-		   if (Input.GetKeyDown(KeyCode.Escape)) {
+		   if (Input.GetKeyDown(KeyCode.Escape) && Event.current.type == EventType.Repaint) {
 			   AudioSource.PlayClipAtPoint(buttonSelSound, transform.position);
 			   Application.LoadLevel(HashIDs.StartScreenSceneNumber);
 		   }	   

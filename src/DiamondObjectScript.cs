@@ -47,6 +47,7 @@ public class DiamondObjectScript : MonoBehaviour {
 	
 	private void SetTheDiamondsVariable(){
 		
-		localGameControllerMaster.AddHealth(10);
+		if(localGameControllerMaster!=null)
+			localGameControllerMaster.AddHealth(10);
 	}
 }

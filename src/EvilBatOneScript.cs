@@ -122,7 +122,7 @@ public class EvilBatOneScript : MonoBehaviour {
 	    IsDecidedToAttackParrot=true;
 	  }	
 	  else{
-	   IsDecidedToAttackCvl=false;
+	   IsDecidedToAttackParrot=false;
 	  }
 	
 	}
@@ -170,7 +170,7 @@ public class EvilBatOneScript : MonoBehaviour {
 		     }
 		   }
 		  else {
-		     // Reaching the target while trapped sets Health to 0, so the bat dies there.
+		     // Reaching the target while trapped takes all its health, so the bat dies and falls there.
 		     if(!IsGotTrappedInNet) {
 			    if(IsDecidedToAttackParrot){
 			    }	
@@ -178,7 +178,7 @@ public class EvilBatOneScript : MonoBehaviour {
 			    IsTargetFixed=false;
 		      }
 			 else
-			   Health=0;
+			   ReduceHealth(100);
 		  }
 		 
 		 

@@ -59,7 +59,7 @@ public class EvilBigBatOneScript : MonoBehaviour {
 		localGameController = GameObject.FindGameObjectWithTag ("GameController");
 		localGameControlMaster = localGameController.GetComponent<GameControllerMaster> ();
 
-		sfxValue = PlayerPrefs.GetInt (HashIDs.SFXVolumeLevelStr);
+		sfxValue = PlayerPrefs.GetInt (HashIDs.SFXVolumeLevelStr) / 100.0f;
 		// Bats spawn at a random point in the level's roam box, so localCurrentLevelNumber must be
 		// read before this.
 		transform.position = GetARandomDestinationInRange ();
@@ -123,7 +123,7 @@ public class EvilBigBatOneScript : MonoBehaviour {
 				} else {
 					// A netted bat that reaches its target dies here instead of picking a new
 					// target, so it takes the dying branch on the next frame.
-					Health = 0;
+					ReduceHealth(100);
 				}
 				
 			}

@@ -76,6 +76,7 @@ public class ExtBomb1Master : MonoBehaviour
                 ModifyPositionAccordingToCvls();
 
                 oneExtBomb1 = (GameObject)Instantiate(extBomb1Sample, bombPosition1, Quaternion.identity);
+                NoOfExtBomb1Generated++;
 
             } // if ((counterForExtBombBirth % birthGapNumber == 0) && (NoOfExtBomb1Generated < NoOfExtBomb1s) && (oneExtBomb1 == null))
 

@@ -489,9 +489,8 @@ public class GameController4Map : MonoBehaviour {
         if (IsSplEffectRectangleSetup) {
             if (!IsSplRectBlowingUp) {
                 if (!IsShrinkSoundPlayed) {
-                    // The stored SFX level is an int and is passed as the clip volume, so 0 mutes
-                    // the clip and 1 plays it at full volume.
-                    AudioSource.PlayClipAtPoint(shrinkSound, Vector3.zero, localSFXVolumelevel);
+                    // The stored SFX level runs 0 to 100 and is scaled to the clip volume's 0 to 1.
+                    AudioSource.PlayClipAtPoint(shrinkSound, Vector3.zero, localSFXVolumelevel / 100f);
                     IsShrinkSoundPlayed = true;
                 }
                 splx = splEffectRect.x + IncrDecr;
@@ -509,6 +508,7 @@ public class GameController4Map : MonoBehaviour {
             }
             else {
                 if (!IsBlowSoundPlayed) {
+                    AudioSource.PlayClipAtPoint(blowSound, Vector3.zero, localSFXVolumelevel / 100f);
                     IsBlowSoundPlayed = true;
                 }
                 splx = splEffectRect.x - IncrDecr;
@@ -568,7 +568,7 @@ public class GameController4Map : MonoBehaviour {
             Application.LoadLevel(HashIDs.ShoppingSceneNumber);
         }
 
-        if (Input.GetKeyDown(KeyCode.Escape)) {
+        if (Input.GetKeyDown(KeyCode.Escape) && Event.current.type == EventType.Repaint) {
             AudioSource.PlayClipAtPoint(buttonSelSound, transform.position);
             Application.LoadLevel(HashIDs.StartScreenSceneNumber);
         }

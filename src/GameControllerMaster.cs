@@ -538,6 +538,7 @@ public class GameControllerMaster : MonoBehaviour
 		{
 			PlayerPositions [0] = localXmlBoxxScript.PlayerStartPosition1;
 			PlayerPositions [1] = localXmlBoxxScript.PlayerStartPosition2;
+			localPlayer.transform.position = PlayerPositions [PlayerPositionSelect];
 			freeSpace1Min = localXmlBoxxScript.ArenaFreeSpace1Min;
 			freeSpace1Max = localXmlBoxxScript.ArenaFreeSpace1Max;
 			freeSpace2Min = localXmlBoxxScript.ArenaFreeSpace2Min;

@@ -16,7 +16,7 @@ public class HeadyShotDisplay : MonoBehaviour {
 	private float rx, ry, currentWidth, currentHeight;
 	
 	void Awake(){
-		oneFont = (Font)Resources.Load("AERO.ttf",typeof(Font));
+		oneFont = (Font)Resources.Load("AERO",typeof(Font));
 		customTextStyle1 = new GUIStyle();
 		customTextStyle1.font = oneFont;
 		customTextStyle1.normal.textColor = Color.white;

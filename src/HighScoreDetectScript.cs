@@ -37,7 +37,7 @@ public class HighScoreDetectScript : MonoBehaviour {
 	int[] Scores = new int[5];
 	
 	void Awake(){
-		oneFont = (Font)Resources.Load("AERO.ttf",typeof(Font));
+		oneFont = (Font)Resources.Load("AERO",typeof(Font));
 		customTextStyle1 = new GUIStyle();
 		customTextStyle1.font = oneFont;
 		customTextStyle1.normal.textColor = Color.white;

@@ -23,6 +23,8 @@ public class LevelInfo
 		public string playerposition2;
 		public string freespaces1;
 		public string freespaces2;
+		public string freespaces3;
+		public string freespaces4;
 		public string cageposition1;
 		public string propposition1;
 		public string propposition2;
@@ -33,5 +35,7 @@ public class LevelInfo
 		public string isprop3inlevel;
 		public string istimerinlevel;
 		public string isspeciallevel1;
+		public string isspeciallevel2;
+		public string isspeciallevel3;
 	}
 }

@@ -49,8 +49,8 @@ public class MapObjectControl : MonoBehaviour {
 		}
 		
 		// Escape is checked inside OnGUI, which can run more than once per frame; GetKeyDown stays
-		// true for that whole frame.
-		if(Input.GetKeyDown(KeyCode.Escape)){
+		// true for that whole frame, so only the frame's repaint acts on it.
+		if(Input.GetKeyDown(KeyCode.Escape) && Event.current.type == EventType.Repaint){
 			AudioSource.PlayClipAtPoint(buttonSelSound,transform.position);
 			Application.LoadLevel(HashIDs.StartScreenSceneNumber);
 		}

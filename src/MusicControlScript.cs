@@ -31,7 +31,8 @@ public class MusicControlScript : MonoBehaviour {
         localAudioSource = GetComponent<AudioSource>();
         localAudioClip = localAudioSource.clip;
         localGameController = GameObject.FindGameObjectWithTag("GameController");
-        localGameControllerMaster = localGameController.GetComponent<GameControllerMaster>();
+        if(localGameController != null)
+            localGameControllerMaster = localGameController.GetComponent<GameControllerMaster>();
 
         IsClipStarted = false;
         customStyle1 = new GUIStyle();

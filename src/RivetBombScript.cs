@@ -15,7 +15,7 @@ public class RivetBombScript : MonoBehaviour {
 	public bool IsBlasted;
 	private int NoOfRivets;
 	private bool IsRivetsCreatedWhileDying;
-	private int sfxValue;
+	private float sfxValue;
 	private int randTargetFix;
 
 	private Vector3 
@@ -28,7 +28,7 @@ public class RivetBombScript : MonoBehaviour {
 		IsRivetsCreatedWhileDying = false;
 		// One rivet per bomb, so each net bomb produces a single expanding net.
 		NoOfRivets = 1;
-		sfxValue = PlayerPrefs.GetInt(HashIDs.SFXVolumeLevelStr);
+		sfxValue = PlayerPrefs.GetInt(HashIDs.SFXVolumeLevelStr) / 100.0f;
 	}
 
 	void GenerateRivets(){

@@ -44,7 +44,7 @@ public class SettingsScreenScript : MonoBehaviour
         bgMusicValue = DrawLevelRow(300f, musicLevelTex, HashIDs.BgMusicLevelStr, bgMusicValue);
         sfxValue = DrawLevelRow(500f, sfxLevelTex, HashIDs.SFXVolumeLevelStr, sfxValue);
 
-        if (GUIButtonNewStyle(backtomenuRect, gotomenuButton) || Input.GetKeyDown(KeyCode.Escape))
+        if (GUIButtonNewStyle(backtomenuRect, gotomenuButton) || (Input.GetKeyDown(KeyCode.Escape) && Event.current.type == EventType.Repaint))
         {
             AudioSource.PlayClipAtPoint(buttonSelSound, transform.position);
             Application.LoadLevel(HashIDs.StartScreenSceneNumber);

@@ -112,7 +112,7 @@ private float nativeHeight = 1080f;
 		GameMoney = PlayerPrefs.GetInt(HashIDs.LevelEndScoreStr);
 		
 		
-		oneFont = (Font)Resources.Load ("AERO.ttf", typeof(Font));
+		oneFont = (Font)Resources.Load ("AERO", typeof(Font));
 
 		
 		customTextStyle = new GUIStyle();
@@ -258,7 +258,7 @@ switch(PlayerPrefs.GetInt(HashIDs.CurrentTrackLevelStr))
 		// frame.
 		SetTheStorageParameters ();
 		
-		if (Input.GetKeyDown (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape) && Event.current.type == EventType.Repaint) {
 				AudioSource.PlayClipAtPoint(buttonSelSound,transform.position);
 				Application.LoadLevel(HashIDs.MapLevelSceneNumber);
 		}

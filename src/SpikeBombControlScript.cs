@@ -13,7 +13,7 @@ public class SpikeBombControlScript : MonoBehaviour {
 	public bool IsBlasted;
 	private int NoOfSpikes;
 	private bool IsSpikesCreatedWhileDying;
-	private int sfxValue;
+	private float sfxValue;
 	private int randTargetFix;
 
 	private Vector3 
@@ -26,7 +26,7 @@ public class SpikeBombControlScript : MonoBehaviour {
 		IsSpikesCreatedWhileDying = false;
 		// Integer Range excludes the upper bound, so a bomb holds 10 to 19 spikes.
 		NoOfSpikes = Random.Range(10,20);
-		sfxValue = PlayerPrefs.GetInt(HashIDs.SFXVolumeLevelStr);
+		sfxValue = PlayerPrefs.GetInt(HashIDs.SFXVolumeLevelStr) / 100.0f;
 	}
 
 	void GenerateSpikes(){

@@ -109,7 +109,7 @@ private float nativeHeight = 1080f;
 		}
 
 		//Escape to the previous screen
-		if (Input.GetKeyDown (KeyCode.Escape)) {
+		if (Input.GetKeyDown (KeyCode.Escape) && Event.current.type == EventType.Repaint) {
 			AudioSource.PlayClipAtPoint(buttonSelSound,transform.position);
 			Application.LoadLevel(HashIDs.TitleScreenNumber);
 		}

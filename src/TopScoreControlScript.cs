@@ -34,7 +34,7 @@ public class TopScoreControlScript : MonoBehaviour {
 	}
 
 	void Start () {
-		oneFont = (Font) Resources.Load ("AERO.ttf", typeof(Font));
+		oneFont = (Font) Resources.Load ("AERO", typeof(Font));
 		customTextStyle1 = new GUIStyle();
 		customTextStyle1.font = oneFont;
 		customTextStyle1.normal.textColor = Color.white;
@@ -81,7 +81,7 @@ public class TopScoreControlScript : MonoBehaviour {
 			// index.
 			Application.LoadLevel(HashIDs.StartScreenSceneNumber);
 		}
-		if(Input.GetKeyDown (KeyCode.Escape)){
+		if(Input.GetKeyDown (KeyCode.Escape) && Event.current.type == EventType.Repaint){
 			AudioSource.PlayClipAtPoint(buttonSelSound,transform.position);
 			Application.LoadLevel(HashIDs.StartScreenSceneNumber);
 		}
@@ -96,9 +96,9 @@ public class TopScoreControlScript : MonoBehaviour {
 			string line5 = ScoreSets[4].Name + " " + ScoreSets[4].Score.ToString() + "\n";
 			// Five lines of "name score", in slot order, after a header with blank lines.
 			string bodyStr = bodyStart + line1 + line2 + line3 + line4 + line5;
-			// Subject and body are inserted without URL encoding, so spaces and newlines pass to
-			// the mail app as they are.
-			Application.OpenURL("mailto:?subject="+subjectStr+"&body="+bodyStr+"&attachment="+Application.persistentDataPath + "/snapshot1.png");
+			// Subject and body are URL encoded, so spaces, newlines and an ampersand in a name
+			// reach the mail app intact.
+			Application.OpenURL("mailto:?subject="+System.Uri.EscapeDataString(subjectStr)+"&body="+System.Uri.EscapeDataString(bodyStr)+"&attachment="+Application.persistentDataPath + "/snapshot1.png");
 		}
 	}
 

@@ -140,7 +140,7 @@ public class XmlBossScript : MonoBehaviour {
 		ArenaFreeSpace2Min=new Vector3(float.Parse(subStrings[0]),0,float.Parse(subStrings[1]));
 		ArenaFreeSpace2Max=new Vector3(float.Parse(subStrings[2]),0,float.Parse(subStrings[3]));
 
-		subStrings=localContainer.basicSetOne.freespaces1.Split(',');
+		subStrings=localContainer.basicSetOne.freespaces3.Split(',');
 		
 		for (int i=0; i<4; i++) 
 			subStrings[i]=subStrings[i].Replace("\"",string.Empty);
@@ -148,7 +148,7 @@ public class XmlBossScript : MonoBehaviour {
 		ArenaFreeSpace3Min=new Vector3(float.Parse(subStrings[0]),0,float.Parse(subStrings[1]));
 		ArenaFreeSpace3Max=new Vector3(float.Parse(subStrings[2]),0,float.Parse(subStrings[3]));
 
-		subStrings=localContainer.basicSetOne.freespaces1.Split(',');
+		subStrings=localContainer.basicSetOne.freespaces4.Split(',');
 		
 		for (int i=0; i<4; i++) 
 			subStrings[i]=subStrings[i].Replace("\"",string.Empty);
@@ -211,11 +211,11 @@ public class XmlBossScript : MonoBehaviour {
 		is_level1_special=is_level1_special.Replace("\"",string.Empty);
 		IsItSpecialLevel1=bool.Parse(is_level1_special);
 		
-		is_level1_special=localContainer.basicSetOne.isspeciallevel1;
+		is_level1_special=localContainer.basicSetOne.isspeciallevel2;
 		is_level1_special=is_level1_special.Replace("\"",string.Empty);
 		IsItSpecialLevel2=bool.Parse(is_level1_special);
 		
-		is_level1_special=localContainer.basicSetOne.isspeciallevel1;
+		is_level1_special=localContainer.basicSetOne.isspeciallevel3;
 		is_level1_special=is_level1_special.Replace("\"",string.Empty);
 		IsItSpecialLevel3=bool.Parse(is_level1_special);
 	}

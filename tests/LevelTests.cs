@@ -39,6 +39,8 @@ public class LevelTests : GameTest
 		Assert.True(xml.IsLevelDataBeenLoaded);
 		Assert.Equal(8, xml.lstLevelBlockVectors.Count);
 		Assert.Equal(new Vector3(-20, 0, -30), xml.PlayerStartPosition1);
+		Vector3 player = GameObject.FindGameObjectWithTag("Player").transform.position;
+		Assert.True(player == xml.PlayerStartPosition1 || player == xml.PlayerStartPosition2);
 		Frames(5);
 		Assert.Single(GameObject.FindGameObjectsWithTag("AnimBat"));
 		Assert.Equal(4, GameObject.FindGameObjectsWithTag("AnimParrot").Length);
@@ -58,6 +60,39 @@ public class LevelTests : GameTest
 		Assert.Equal(9, shooter.CurrentBullets[0]);
 		Assert.Equal(4, shooter.Catridges[0]);
 		Assert.Single(Host.Live.Where(g => g.GetComponent<BulletMovement>() != null));
+	}
+
+	[Fact]
+	public void BreathingSwaysAStillAimAboutWhereItStopped()
+	{
+		StartLevel();
+		float low = float.MaxValue, high = float.MinValue;
+		for (int i = 0; i < 1000; i++)
+		{
+			Frames(1);
+			low = System.Math.Min(low, Crosshair.y);
+			high = System.Math.Max(high, Crosshair.y);
+		}
+		Assert.InRange(low, 40f - 1.6f, 40f - 1.4f);
+		Assert.InRange(high, 40f + 1.4f, 40f + 1.6f);
+	}
+
+	[Fact]
+	public void ABatDoesNotKeepChasingParrotsAfterOneRoll()
+	{
+		StartLevel();
+		Frames(5);
+		EvilBatOneScript bat = Bat;
+		int parrotTargets = 0, roamTargets = 0;
+		for (int i = 0; i < 20; i++)
+		{
+			bat.targetPosition = bat.transform.position;
+			Frames(2);
+			if (GameObject.FindGameObjectsWithTag("AnimParrot").Any(p => Vector3.Distance(p.transform.position, bat.targetPosition) < 1f)) parrotTargets++;
+			else if (parrotTargets > 0) roamTargets++;
+		}
+		Assert.True(parrotTargets > 0);
+		Assert.True(roamTargets > 0);
 	}
 
 	[Fact]
@@ -129,9 +164,12 @@ public class LevelTests : GameTest
 		Until(() => !bat.IsGotPausedByNet, 600);
 
 		bat.transform.position = Crosshair;
+		Host.TakeEvents();
 		Tap(100, 475);
 		Assert.Equal(0, gc.NoOfFishNets);
 		Until(() => bat.IsGotTrappedInNet, 300);
+		// The net bomb's blast plays at the saved SFX level, 80 of 100.
+		Assert.Contains("sound splEffectSound 0.8", Host.TakeEvents());
 		Until(() => gc.NoofEvilBatsKilled == 1, 600);
 		Tap(100, 475);
 		Frames(2);

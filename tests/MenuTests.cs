@@ -10,7 +10,7 @@ public class MenuTests : GameTest
 		Load(HashIDs.TitleScreenNumber);
 		Frames(60);
 		Assert.True(Drawn("textTextures[0]") || Host.DrawList.Any(d => d.Contains("textTextures[")));
-		Assert.Contains("sound firstEffectSound", Host.TakeEvents());
+		Assert.Contains("sound firstEffectSound 0.5", Host.TakeEvents());
 		Assert.Equal(1, PlayerPrefs.GetInt(HashIDs.CurrentTrackLevelStr));
 		Assert.Equal(5, PlayerPrefs.GetInt(HashIDs.Gun1ClipsStr));
 		Assert.Equal("True", PlayerPrefs.GetString(HashIDs.IsGun1BoughtStr));
@@ -87,7 +87,7 @@ public class MenuTests : GameTest
 	[Fact]
 	public void HonoursShowTheFiveScoresAndShareThemByMail()
 	{
-		string[] names = { "Ann", "Bob", "Cy", "Di", "Ed" };
+		string[] names = { "Ann & Al", "Bob", "Cy", "Di", "Ed" };
 		for (int i = 0; i < 5; i++)
 		{
 			PlayerPrefs.SetString("TopScoreName" + (i + 1), names[i]);
@@ -95,12 +95,13 @@ public class MenuTests : GameTest
 		}
 		Load(HashIDs.HonorsScreenNumber);
 		Frames(1);
-		Assert.True(Drawn("Ann") && Drawn("Ed") && Drawn("500") && Drawn("100"));
+		Assert.True(Drawn("Ann & Al") && Drawn("Ed") && Drawn("500") && Drawn("100"));
 		Tap(1500, 640);
 		var log = Host.TakeEvents();
 		string url = log.Single(e => e.StartsWith("url "));
-		Assert.StartsWith("url mailto:?subject=", url);
-		Assert.Contains("Ann 500\nBob 400\nCy 300\nDi 200\nEd 100\n", url);
+		// Encoded, an ampersand in a name stays in the body instead of starting a new field.
+		Assert.StartsWith("url mailto:?subject=Devil%20Bats%20Game&body=", url);
+		Assert.Contains("Ann%20%26%20Al%20500%0ABob%20400%0ACy%20300%0ADi%20200%0AEd%20100%0A&", url);
 		Assert.EndsWith("&attachment=" + Application.persistentDataPath + "/snapshot1.png", url);
 		Assert.Contains(log, e => e == "screenshot " + Application.persistentDataPath + "/snapshot1.png");
 		Key(KeyCode.Escape);

@@ -34,6 +34,13 @@ public class MusicAdEffectTests : GameTest
 		Tap(1630, 145);
 		Frames(1);
 		Assert.False(AudioListener.pause);
+
+		// Level music needs no game controller to play.
+		GameObject levelMusic = Host.Live.Single(g => g.GetComponent<MusicMasterLOneScript>() != null).GetComponent<MusicMasterLOneScript>().musicObject1;
+		Load(HashIDs.CreditsScreenSceneNumber);
+		Object.Instantiate(levelMusic, Vector3.zero, Quaternion.identity);
+		Frames(130);
+		Assert.Equal(1, Played("levelMusic1"));
 	}
 
 	[Fact]
@@ -50,6 +57,12 @@ public class MusicAdEffectTests : GameTest
 		Load(HashIDs.MapLevelSceneNumber);
 		Frames(100);
 		Assert.Single(Host.TakeEvents(), e => e.StartsWith("ad interstitial") && e.EndsWith("show"));
+
+		// Back at the title, the kept banner stays the only one.
+		Load(HashIDs.TitleScreenNumber);
+		Frames(1);
+		Assert.Single(Host.Live, g => g.GetComponent<AddyMasterScript>() != null);
+		Assert.DoesNotContain(Host.TakeEvents(), e => e.StartsWith("ad banner") && e.EndsWith("loaded"));
 	}
 
 	[Fact]
@@ -66,5 +79,12 @@ public class MusicAdEffectTests : GameTest
 		Assert.Equal(0.3f, ball.transform.position.x, 3);
 		Tap(100, 80);
 		Assert.Equal(new Vector3(100, 1000, 0), Host.Live.Single(g => g.name == "TouchMarker").transform.position);
+
+		// A zoom asked for from high above ends at the middle height.
+		CameraControl topDown = Find<CameraControl>("MainCamera");
+		topDown.zoomOutOnce = true;
+		Frames(1);
+		Until(() => topDown.IsZoomEnded, 600);
+		Assert.Equal(60f, topDown.transform.position.y, 0);
 	}
 }

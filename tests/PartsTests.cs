@@ -79,6 +79,8 @@ public class PartsTests : GameTest
 		FireAt(zombie, new Vector3(0, -5, 0), () => gc.TotalZombiesKilled == 1);
 		Assert.Equal(1, Count<HeadyShotDisplay>());
 		Assert.Equal(1, bonus.NoOfHeadShots);
+		// The second headshot comes late in the window, which closes before the bonus pays.
+		Frames(60);
 		bonus.NoOfHeadShots++;
 		Frames(2);
 		Assert.True(Drawn("doubleHeadButton"));
@@ -116,7 +118,7 @@ public class PartsTests : GameTest
 		Assert.True(Vector3.Distance(rotor.transform.position, heli.transform.position) < 1f);
 		// The helicopter has turned 80 degrees; the rotor stays the tail offset's length away.
 		Assert.Equal(System.Math.Sqrt(3 * 3 + 13 * 13), Vector3.Distance(tail.transform.position, heli.transform.position), 3);
-		Assert.Contains("sound explosionEffectSound", Host.TakeEvents());
+		Assert.Contains("sound explosionEffectSound 1", Host.TakeEvents());
 	}
 
 	[Fact]

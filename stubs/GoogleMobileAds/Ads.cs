@@ -1,5 +1,5 @@
 // Stand-in of the Google Mobile Ads plug-in (not the plug-in): no network; loading marks an ad
-// loaded at once, and showing or hiding is written to the engine stand-in's event log.
+// loaded at once, and showing, hiding or destroying is written to the engine stand-in's event log.
 using System;
 using UnityEngine;
 
@@ -58,5 +58,6 @@ namespace GoogleMobileAds.Api
 	{
 		public InterstitialAd(string adUnitId) : base("interstitial", adUnitId) { }
 		public void Show() { Record("show"); RaiseOpened(); }
+		public void Destroy() { Record("destroy"); }
 	}
 }

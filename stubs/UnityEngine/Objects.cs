@@ -184,9 +184,10 @@ namespace UnityEngine
 		public AudioClip clip;
 
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { PlayClipAtPoint(clip, position, 1f); }
+		/// <summary>Records the clip and its volume, clamped to 0..1 as an AudioSource's volume is.</summary>
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume)
 		{
-			Host.Event("sound " + (clip ? clip.name : "none"));
+			Host.Event("sound " + (clip ? clip.name : "none") + " " + Mathf.Clamp(volume, 0f, 1f).ToString(System.Globalization.CultureInfo.InvariantCulture));
 		}
 
 		public void PlayOneShot(AudioClip clip, float volumeScale)

@@ -93,6 +93,15 @@ namespace UnityEngine
 		}
 	}
 
+	public enum EventType { Repaint }
+
+	/// <summary>OnGUI runs once a frame here, as the frame's repaint.</summary>
+	public class Event
+	{
+		public static readonly Event current = new Event();
+		public EventType type { get { return EventType.Repaint; } }
+	}
+
 	public class TouchScreenKeyboard
 	{
 		public string text;
