@@ -83,7 +83,7 @@ public class BloodBaloonScript : MonoBehaviour {
         // Play with the counter.
         if (IsBloodBaloonBlasted)
         {
-            GameObject bloodPool = (GameObject)Instantiate(minBloodPool, transform.position, Quaternion.identity);
+            Instantiate(minBloodPool, transform.position, Quaternion.identity);
 
             AudioSource.PlayClipAtPoint(blastSound, transform.position, sfxValue / 3f);
 

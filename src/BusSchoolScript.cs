@@ -33,7 +33,7 @@ public class BusSchoolScript : MonoBehaviour {
 		localgameControllerObject = GameObject.FindGameObjectWithTag ("GameController");
 		if(localgameControllerObject != null)
 		{
-			localGameControllerMaster = localgameControllerObject.GetComponent<GameControllerMaster> () as GameControllerMaster;
+			localGameControllerMaster = localgameControllerObject.GetComponent<GameControllerMaster> ();
 		}
 	}
 

@@ -30,7 +30,7 @@ public class BusShieldingScript : MonoBehaviour {
 		localgameControllerObject = GameObject.FindGameObjectWithTag ("GameController");
 		if(localgameControllerObject != null)
 		{
-			localGameControllerMaster = localgameControllerObject.GetComponent<GameControllerMaster> () as GameControllerMaster;
+			localGameControllerMaster = localgameControllerObject.GetComponent<GameControllerMaster> ();
 		}
 	}
 

@@ -29,7 +29,7 @@ public class CageControlScript : MonoBehaviour
 		localgameControllerObject = GameObject.FindGameObjectWithTag ("GameController");
 		if(localgameControllerObject != null)
 		{
-			localGameControllerMaster = localgameControllerObject.GetComponent<GameControllerMaster> () as GameControllerMaster;
+			localGameControllerMaster = localgameControllerObject.GetComponent<GameControllerMaster> ();
 		}
 	}
 	
@@ -69,7 +69,7 @@ public class CageControlScript : MonoBehaviour
 		{
 			// The marker is not tracked or removed here, so each approach past 16 units and back
 			// adds another.
-			GameObject keyWarningObject=(GameObject)Instantiate(KeyWarningObject,KeyWarningObjectPosition ,Quaternion.identity);
+			Instantiate(KeyWarningObject,KeyWarningObjectPosition ,Quaternion.identity);
 			IsKeyWarningGenerated=true;
 		}
 	}

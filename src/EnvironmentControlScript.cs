@@ -62,7 +62,7 @@ public class EnvironmentControlScript : MonoBehaviour
     {
 
         // Environment is placed at the origin, turned 180 degrees about Y.
-        GameObject environ1Obj = (GameObject)Instantiate(environ1, Vector3.zero, Quaternion.Euler(new Vector3(0f,180f,0f)));
+        Instantiate(environ1, Vector3.zero, Quaternion.Euler(new Vector3(0f,180f,0f)));
 
     }
 
@@ -138,16 +138,16 @@ public class EnvironmentControlScript : MonoBehaviour
         {
             randomSecPostRotation = Random.Range(0, 4);
 
-            GameObject secPost1Obj = (GameObject)Instantiate(secPost1, GiveOneSecPostPosition(0), GiveOneQuaternion(randomSecPostRotation));
+            Instantiate(secPost1, GiveOneSecPostPosition(0), GiveOneQuaternion(randomSecPostRotation));
         }
         else if (randomNumberOfPosts == 1)
         {
             randomSecPostRotation = Random.Range(0, 4);
-            GameObject secPost1Obj = (GameObject)Instantiate(secPost1, GiveOneSecPostPosition(0), GiveOneQuaternion(randomSecPostRotation));
+            Instantiate(secPost1, GiveOneSecPostPosition(0), GiveOneQuaternion(randomSecPostRotation));
             
             
             randomSecPostRotation = Random.Range(0, 4);
-            GameObject secPost2Obj = (GameObject)Instantiate(secPost2, GiveOneSecPostPosition(1), GiveOneQuaternion(randomSecPostRotation));
+            Instantiate(secPost2, GiveOneSecPostPosition(1), GiveOneQuaternion(randomSecPostRotation));
 
 
 
@@ -155,15 +155,15 @@ public class EnvironmentControlScript : MonoBehaviour
         else
         {
             randomSecPostRotation = Random.Range(0, 4);
-            GameObject secPost1Obj = (GameObject)Instantiate(secPost1, GiveOneSecPostPosition(0), GiveOneQuaternion(randomSecPostRotation));
+            Instantiate(secPost1, GiveOneSecPostPosition(0), GiveOneQuaternion(randomSecPostRotation));
             
 
             randomSecPostRotation = Random.Range(0, 4);
-            GameObject secPost2Obj = (GameObject)Instantiate(secPost2, GiveOneSecPostPosition(1), GiveOneQuaternion(randomSecPostRotation));
+            Instantiate(secPost2, GiveOneSecPostPosition(1), GiveOneQuaternion(randomSecPostRotation));
             
 
             randomSecPostRotation = Random.Range(0, 4);
-            GameObject secPost3Obj = (GameObject)Instantiate(secPost3, GiveOneSecPostPosition(2), GiveOneQuaternion(randomSecPostRotation));
+            Instantiate(secPost3, GiveOneSecPostPosition(2), GiveOneQuaternion(randomSecPostRotation));
             
 
 

@@ -610,7 +610,7 @@ public class GameController4Map : MonoBehaviour {
         if (currentWidth != Screen.width || currentHeight != Screen.height) {
             currentWidth = Screen.width;
             currentHeight = Screen.height;
-            screenCenter = new Vector2((float)(currentWidth / 2), (float)(currentHeight / 2));
+            screenCenter = new Vector2(currentWidth / 2, currentHeight / 2);
             CalculateVariousRectangles();
         }
     }
@@ -620,7 +620,7 @@ public class GameController4Map : MonoBehaviour {
         shopButRect = new Rect(200.0f, 850.0f, 360.0f, 90.0f);
         // This value is replaced by DrawLevelSelectorAccordingly whenever a highlighted bunker is
         // drawn.
-        levelSelectorRect = new Rect((float)(Screen.width * 0.2f), (float)(Screen.height * 0.2f), (float)(Screen.width * 0.12f), (float)(Screen.height * 0.18f));
+        levelSelectorRect = new Rect(Screen.width * 0.2f, Screen.height * 0.2f, Screen.width * 0.12f, Screen.height * 0.18f);
     }
 
 }

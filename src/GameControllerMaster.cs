@@ -235,23 +235,23 @@ public class GameControllerMaster : MonoBehaviour
 			case 0:
 		  			int v1x = UnityEngine.Random.Range((int)freeSpace1Min.x,(int)freeSpace1Max.x);
 		  			int v1z = UnityEngine.Random.Range((int)freeSpace1Min.z,(int)freeSpace1Max.z);
-		  			v1 = new Vector3((float)v1x,0,(float)v1z);
+		  			v1 = new Vector3(v1x,0,v1z);
 			        break;
 			case 1:
 			  		int v2x = UnityEngine.Random.Range((int)freeSpace2Min.x,(int)freeSpace2Max.x);
 		  			int v2z = UnityEngine.Random.Range((int)freeSpace2Min.z,(int)freeSpace2Max.z);
-		  			v1 = new Vector3((float)v2x,0,(float)v2z);
+		  			v1 = new Vector3(v2x,0,v2z);
 					break;
 			
 			case 2:
 			 		int v3x = UnityEngine.Random.Range((int)freeSpace3Min.x,(int)freeSpace3Max.x);
 		  			int v3z = UnityEngine.Random.Range((int)freeSpace3Min.z,(int)freeSpace3Max.z);
-		  			v1 = new Vector3((float)v3x,0,(float)v3z);
+		  			v1 = new Vector3(v3x,0,v3z);
 					break;
 			 default:
 			 		int v4x = UnityEngine.Random.Range((int)freeSpace1Min.x,(int)freeSpace1Max.x);
 		  			int v4z = UnityEngine.Random.Range((int)freeSpace1Min.z,(int)freeSpace1Max.z);
-		  			v1 = new Vector3((float)v4x,0,(float)v4z);
+		  			v1 = new Vector3(v4x,0,v4z);
 			 		break;
 		 }
 		 return v1;
@@ -1232,8 +1232,8 @@ public class GameControllerMaster : MonoBehaviour
 
 	void DrawHealthTexture()
 	{
-		HealthBBWidth =(int)(maxHealth * 3);
-		HealthBWidth = (int)(Health * 3);
+		HealthBBWidth =maxHealth * 3;
+		HealthBWidth = Health * 3;
 			
 			GUI.DrawTexture(new Rect(10,120,HealthBBWidth,HealthBBHeight),HealthBGBar);
 			GUI.DrawTexture(new Rect(10,120,HealthBWidth,HealthBHeight),HealthBar);
@@ -1251,7 +1251,7 @@ public class GameControllerMaster : MonoBehaviour
 		if (maxHealth < 1)
 			maxHealth = 1;
 		
-		healthBarLength = (Screen.width / 2) * ((float)Health / (float)maxHealth);
+		healthBarLength = (Screen.width / 2) * ((float)Health / maxHealth);
 		
 	}
 

@@ -55,7 +55,7 @@ public class GlueBombControlScript : MonoBehaviour
     {
         for (int i = 0; i < NoOfRivets; i++)
         {
-            GameObject rivet = (GameObject)Instantiate(oneGlue, transform.position, Quaternion.identity);
+            Instantiate(oneGlue, transform.position, Quaternion.identity);
 
             randTargetFix = Random.Range(0, 3);
         }
@@ -175,7 +175,7 @@ public class GlueBombControlScript : MonoBehaviour
 
 
                 // To blow off an explosion effect when this happens.
-                GameObject speEffect = (GameObject)Instantiate(splEffect, transform.position, Quaternion.identity);
+                Instantiate(splEffect, transform.position, Quaternion.identity);
 
 
                 // Rivet Spreading sound

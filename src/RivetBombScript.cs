@@ -33,7 +33,7 @@ public class RivetBombScript : MonoBehaviour {
 
 	void GenerateRivets(){
 		for(int i=0;i<NoOfRivets;i++){
-			GameObject oneSpikeN =(GameObject) Instantiate(oneRivet,transform.position, Quaternion.identity);
+			Instantiate(oneRivet,transform.position, Quaternion.identity);
 			// The rolled value is not used by this loop; rivets keep the target position their
 			// prefab gives them.
 			randTargetFix = Random.Range(0,3);
@@ -72,8 +72,7 @@ public class RivetBombScript : MonoBehaviour {
 		x = Random.Range(batRoamMin.x,batRoamMax.x);
 		y = Random.Range(batRoamMin.y,batRoamMax.y);
 		z = Random.Range(batRoamMin.z,batRoamMax.z);
-		Vector3 newPosition = new Vector3(x,y,z);
-		return newPosition;
+		return new Vector3(x,y,z);
 	}
 
 	void Update () {

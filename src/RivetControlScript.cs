@@ -49,8 +49,7 @@ public class RivetControlScript : MonoBehaviour {
 	}
 
 	Bounds ReturnBatBound(Vector3 positionBat){
-		Bounds thisBatBound = new Bounds(positionBat, batBoundSize);
-		return thisBatBound;
+		return new Bounds(positionBat, batBoundSize);
 	}
 
 	void CheckCollisionWithAnimBigBats(){

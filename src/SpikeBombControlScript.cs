@@ -77,8 +77,7 @@ public class SpikeBombControlScript : MonoBehaviour {
 		x = Random.Range(batRoamMin.x,batRoamMax.x);
 		y = Random.Range(batRoamMin.y,batRoamMax.y);
 		z = Random.Range(batRoamMin.z,batRoamMax.z);
-		Vector3 newPosition = new Vector3(x,y,z);
-		return newPosition;
+		return new Vector3(x,y,z);
 	}
 
 	void Update () {

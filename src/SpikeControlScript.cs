@@ -32,8 +32,7 @@ public class SpikeControlScript : MonoBehaviour {
 	}
 
 	Bounds ReturnBatBound(Vector3 positionBat){
-		Bounds thisBatBound = new Bounds(positionBat, batBoundSize);
-		return thisBatBound;
+		return new Bounds(positionBat, batBoundSize);
 	}
 
 	void CheckCollisionWithAnimBigBats(){
