@@ -33,8 +33,8 @@ public class AnimTitleScript : MonoBehaviour {
         customStyle1 = new GUIStyle();
         customStyle1.fontSize = 40;
         customStyle1.normal.textColor = Color.white;
-        textureRect = new Rect(0, 0, 1920, 1080);
-        firstZombRect = new Rect(0, 0, 1920,1080);
+        textureRect = new Rect(0, 0, nativeWidth, nativeHeight);
+        firstZombRect = new Rect(0, 0, nativeWidth,nativeHeight);
         secondZombRect = new Rect(1100, 300, 200, 80);
         IsFullCycleStarted = false;
         IsFirstPartFinished = false;

@@ -962,7 +962,7 @@ public class CameraControlScriptNew : MonoBehaviour {
 			zoomTopRect = new Rect ( 600, 750, 180f, 180f);
 			moveButRect = new Rect ( 60, 550, 500f, 500f);
 			
-			crossHairsRect = new Rect ( 0, 0, 1920f, 1080f);
+			crossHairsRect = new Rect ( 0, 0, nativeWidth, nativeHeight);
 			// The move pad's centre is flipped into bottom-up y so it matches mouse and touch
 			// positions, which Unity reports from the bottom-left; with the pad at 60,550 and size
 			// 500 the reference point is 310,280.

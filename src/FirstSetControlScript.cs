@@ -52,6 +52,6 @@ public class FirstSetControlScript : MonoBehaviour {
 	/// </summary>
 	void onGUI () {
 		GUI.Box (new Rect (0, 100, 150, 20), IsAwakeFirstTime.ToString (), customStyle1);
-		GUI.Box (new Rect (0, 160, 150, 20), PlayerPrefs.GetInt ("SFXvolumelevel").ToString (), customStyle1);
+		GUI.Box (new Rect (0, 160, 150, 20), PlayerPrefs.GetInt (HashIDs.SFXVolumeLevelStr).ToString (), customStyle1);
 	}
 }

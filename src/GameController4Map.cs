@@ -116,9 +116,9 @@ public class GameController4Map : MonoBehaviour {
     /// built by GenerateBunkerVectorPoints.
     /// </summary>
     void Awake() {
-        Score = PlayerPrefs.GetInt("LevelEndScore");
-        localBGMusicLevel = PlayerPrefs.GetInt("Bgmusiclevel");
-        localSFXVolumelevel = PlayerPrefs.GetInt("SFXvolumelevel");
+        Score = PlayerPrefs.GetInt(HashIDs.LevelEndScoreStr);
+        localBGMusicLevel = PlayerPrefs.GetInt(HashIDs.BgMusicLevelStr);
+        localSFXVolumelevel = PlayerPrefs.GetInt(HashIDs.SFXVolumeLevelStr);
         // Nothing in this class checks that this value is 1 or higher.
         // GenerateSelectivesPerAccordingToLevel indexes lists with it.
         currentLevelNumber = PlayerPrefs.GetInt(HashIDs.CurrentTrackLevelStr);
@@ -351,7 +351,7 @@ public class GameController4Map : MonoBehaviour {
         IsLevelOver = true;
         // Score was loaded from this same key in Awake, so the level-end score is carried forward
         // unchanged unless something else sets Score.
-        PlayerPrefs.SetInt("LevelEndScore", Score);
+        PlayerPrefs.SetInt(HashIDs.LevelEndScoreStr, Score);
         PlayerPrefs.Save();
     }
     #endregion

@@ -710,7 +710,7 @@ public class GameControllerMaster : MonoBehaviour
 		int levelno=Application.loadedLevel;
 		switch (levelno) 
 		{
-			case 11:	IsLevelTask2Done = IsAllEvilBigBatsKilled;
+			case HashIDs.FirstLevelSceneNumber:	IsLevelTask2Done = IsAllEvilBigBatsKilled;
 						break;
 		}
 

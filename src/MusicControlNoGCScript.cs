@@ -24,8 +24,8 @@ public class MusicControlNoGCScript : MonoBehaviour {
     {
 
         // Saved levels are 0 to 100, scaled to 0 to 1 for audio volume.
-        bgMusicValue = PlayerPrefs.GetInt("Bgmusiclevel") / 100.0f;
-        sfxValue = PlayerPrefs.GetInt("SFXvolumelevel") / 100.0f;
+        bgMusicValue = PlayerPrefs.GetInt(HashIDs.BgMusicLevelStr) / 100.0f;
+        sfxValue = PlayerPrefs.GetInt(HashIDs.SFXVolumeLevelStr) / 100.0f;
         localAudioSource = GetComponent<AudioSource>();
         localAudioClip = localAudioSource.clip;
 
