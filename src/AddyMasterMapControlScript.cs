@@ -8,15 +8,15 @@ using GoogleMobileAds.Api;
 /// </summary>
 public class AddyMasterMapControlScript : MonoBehaviour {
 
-    InterstitialAd interestial1;
+    InterstitialAd interstitial1;
     private GameObject localGameController;
     private GameControllerMaster localGameControllerMaster;
     private GUIStyle customStyle1;
 
 
     private string deviceID = "YOUR_TEST_DEVICE_ID";
-    private static string MY_ADD_UNIT1 = "YOUR_BANNER_AD_UNIT_ID";
-    private static string MY_ADD_UNIT2 = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+    private static string MY_AD_UNIT1 = "YOUR_BANNER_AD_UNIT_ID";
+    private static string MY_AD_UNIT2 = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 
     private int counter1;
     private bool IsIntLoaded;
@@ -24,7 +24,7 @@ public class AddyMasterMapControlScript : MonoBehaviour {
     private bool IsIntClosing;
     private bool IsIntClosed;
     private bool IsIntLeft;
-    private bool IsInterestialLoaded;
+    private bool IsInterstitialShown;
     private bool IsItFailedToLoad;
     private string failedMsg;
 
@@ -42,61 +42,61 @@ public class AddyMasterMapControlScript : MonoBehaviour {
         IsIntClosing = false;
         IsIntClosed = false;
         IsIntLeft = false;
-        IsInterestialLoaded = false;
+        IsInterstitialShown = false;
         IsItFailedToLoad = false;
         failedMsg = string.Empty;
 
         // Handlers only record state in flags; they may be raised outside Unity's main loop, so
         // the Show call stays in Update.
-        interestial1 = new InterstitialAd(MY_ADD_UNIT2);
-        interestial1.AdLoaded += delegate(object sender, System.EventArgs args)
+        interstitial1 = new InterstitialAd(MY_AD_UNIT2);
+        interstitial1.AdLoaded += delegate(object sender, System.EventArgs args)
         {
             IsIntLoaded = true;
         };
 
-        interestial1.AdFailedToLoad += delegate(object sender, AdFailedToLoadEventArgs args)
+        interstitial1.AdFailedToLoad += delegate(object sender, AdFailedToLoadEventArgs args)
             {
             IsItFailedToLoad = true;
             // Keeps the failure message in failedMsg.
             failedMsg = args.Message;
         };
 
-        interestial1.AdOpened += delegate(object sender, System.EventArgs args)
+        interstitial1.AdOpened += delegate(object sender, System.EventArgs args)
         {
             IsIntOpened = true;
         };
 
-        interestial1.AdClosing += delegate(object sender, System.EventArgs args)
+        interstitial1.AdClosing += delegate(object sender, System.EventArgs args)
         {
             IsIntClosing = true;
         };
 
-        interestial1.AdClosed += delegate(object sender, System.EventArgs args)
+        interstitial1.AdClosed += delegate(object sender, System.EventArgs args)
         {
             IsIntClosed = true;
         };
 
 
-        interestial1.AdLeftApplication += delegate(object sender, System.EventArgs args)
+        interstitial1.AdLeftApplication += delegate(object sender, System.EventArgs args)
         {
             IsIntLeft = true;
         };
 
         // The request carries no extra targeting.
         AdRequest request = new AdRequest.Builder().Build();
-        interestial1.LoadAd(request);
+        interstitial1.LoadAd(request);
 
 	}
 	
 	// Update is called once per frame
 	void Update () 
     {
-        // IsInterestialLoaded latches after the first show, so the ad is shown once even though
+        // IsInterstitialShown latches after the first show, so the ad is shown once even though
         // IsLoaded stays true.
-        if (interestial1.IsLoaded() && !IsInterestialLoaded)
+        if (interstitial1.IsLoaded() && !IsInterstitialShown)
         {
-            IsInterestialLoaded = true;
-            interestial1.Show();
+            IsInterstitialShown = true;
+            interstitial1.Show();
         }
        
 	}
@@ -110,7 +110,7 @@ public class AddyMasterMapControlScript : MonoBehaviour {
     // The native interstitial goes with this object, so no scene visit leaves one behind.
     void OnDestroy()
     {
-        if (interestial1 != null)
-            interestial1.Destroy();
+        if (interstitial1 != null)
+            interstitial1.Destroy();
     }
 }

@@ -14,8 +14,8 @@ public class AddyMasterScript : MonoBehaviour {
 
 
     private string deviceID;
-    private static string MY_ADD_UNIT1 = "YOUR_BANNER_AD_UNIT_ID";
-    private static string MY_ADD_UNIT2 = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+    private static string MY_AD_UNIT1 = "YOUR_BANNER_AD_UNIT_ID";
+    private static string MY_AD_UNIT2 = "YOUR_INTERSTITIAL_AD_UNIT_ID";
     private GameObject localGameController;
     private GameControllerMaster localGameControllerMaster;
     private GameObject localShopMaster;
@@ -52,7 +52,7 @@ public class AddyMasterScript : MonoBehaviour {
         AdSize adSize = new AdSize(600, 150);
         
         // SmartBanner is used, so the 600 by 150 adSize above has no effect.
-        bannerView = new BannerView(MY_ADD_UNIT1, AdSize.SmartBanner, AdPosition.Top);
+        bannerView = new BannerView(MY_AD_UNIT1, AdSize.SmartBanner, AdPosition.Top);
 
         // Empty handlers: banner events are subscribed but ignored.
         bannerView.AdLoaded += delegate(object sender, System.EventArgs args)

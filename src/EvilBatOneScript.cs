@@ -114,7 +114,7 @@ public class EvilBatOneScript : MonoBehaviour {
 
     }
 	
-	private void DecideToAttackCvlOrRandom(){
+	private void DecideToAttackParrotOrRandom(){
 	  
 	  // 0 or 1 with equal chance; on 0 the bat heads for a parrot.
 	  int decideVal=Random.Range(0,2);
@@ -132,11 +132,11 @@ public class EvilBatOneScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-	   //Decide to Attack Cvl or Not
+	   //Decide to Attack Parrot or Not
 	   if(!IsTargetFixed){
 		 // A new target is chosen only after the last one is reached, because IsTargetFixed stays
 		 // true until then.
-		 DecideToAttackCvlOrRandom();
+		 DecideToAttackParrotOrRandom();
 		
 		  if(IsDecidedToAttackParrot){
 			 if(GetParrotPosition()){

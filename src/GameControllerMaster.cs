@@ -26,7 +26,7 @@ public class GameControllerMaster : MonoBehaviour
 	public bool IsGameOver=false;
 
 	private GameObject localXmlBoss=null;
-	private XmlBossScript localXmlBoxxScript=null;
+	private XmlBossScript localXmlBossScript=null;
 
 	
 	private List<GameObject> lstMyLocalStaticVillians=new List<GameObject>();
@@ -221,8 +221,8 @@ public class GameControllerMaster : MonoBehaviour
 
 	private Vector3 GetARandomVectorInArena()
 	{
-		float rX = UnityEngine.Random.Range(localXmlBoxxScript.PlayerPosMinX, localXmlBoxxScript.PlayerPosMaxX);
-		float rZ = UnityEngine.Random.Range(localXmlBoxxScript.PlayerPosMinY, localXmlBoxxScript.PlayerPosMaxY);
+		float rX = UnityEngine.Random.Range(localXmlBossScript.PlayerPosMinX, localXmlBossScript.PlayerPosMaxX);
+		float rZ = UnityEngine.Random.Range(localXmlBossScript.PlayerPosMinY, localXmlBossScript.PlayerPosMaxY);
 		return (new Vector3(rX,0,rZ));
 	}
 
@@ -327,7 +327,7 @@ public class GameControllerMaster : MonoBehaviour
 		localXmlBoss = GameObject.FindGameObjectWithTag ("XMLBossy");
 		if (localXmlBoss != null) 
 		{
-			localXmlBoxxScript=localXmlBoss.GetComponent<XmlBossScript>();
+			localXmlBossScript=localXmlBoss.GetComponent<XmlBossScript>();
 		}
 
 	
@@ -534,17 +534,17 @@ public class GameControllerMaster : MonoBehaviour
 	
 	void Update () 
 	{
-		if (localXmlBoxxScript.IsLevelDataBeenLoaded && (!IsFirstInfoGotLoaded))
+		if (localXmlBossScript.IsLevelDataBeenLoaded && (!IsFirstInfoGotLoaded))
 		{
-			PlayerPositions [0] = localXmlBoxxScript.PlayerStartPosition1;
-			PlayerPositions [1] = localXmlBoxxScript.PlayerStartPosition2;
+			PlayerPositions [0] = localXmlBossScript.PlayerStartPosition1;
+			PlayerPositions [1] = localXmlBossScript.PlayerStartPosition2;
 			localPlayer.transform.position = PlayerPositions [PlayerPositionSelect];
-			freeSpace1Min = localXmlBoxxScript.ArenaFreeSpace1Min;
-			freeSpace1Max = localXmlBoxxScript.ArenaFreeSpace1Max;
-			freeSpace2Min = localXmlBoxxScript.ArenaFreeSpace2Min;
-			freeSpace2Max= localXmlBoxxScript.ArenaFreeSpace2Max;
-			freeSpace3Min = localXmlBoxxScript.ArenaFreeSpace3Min;
-			freeSpace3Max = localXmlBoxxScript.ArenaFreeSpace3Max;
+			freeSpace1Min = localXmlBossScript.ArenaFreeSpace1Min;
+			freeSpace1Max = localXmlBossScript.ArenaFreeSpace1Max;
+			freeSpace2Min = localXmlBossScript.ArenaFreeSpace2Min;
+			freeSpace2Max= localXmlBossScript.ArenaFreeSpace2Max;
+			freeSpace3Min = localXmlBossScript.ArenaFreeSpace3Min;
+			freeSpace3Max = localXmlBossScript.ArenaFreeSpace3Max;
 
 			TotalNumberOfVillians = 0;
 			TotalNumberOfBats = currentlevelNumber;

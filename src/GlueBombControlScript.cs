@@ -17,9 +17,9 @@ public class GlueBombControlScript : MonoBehaviour
 
     public bool IsBlasted;
 
-    private int NoOfRivets;
+    private int NoOfGlues;
 
-    private bool IsRivetsCreatedWhileDying;
+    private bool IsGlueCreatedWhileDying;
 
     private float sfxValue;
 
@@ -40,20 +40,20 @@ public class GlueBombControlScript : MonoBehaviour
         birthCounter1 = 0;
         deathCounter1 = 0;
 
-        IsRivetsCreatedWhileDying = false;
+        IsGlueCreatedWhileDying = false;
 
         // Only one glue object is spawned per blast.
-        NoOfRivets = 1;
+        NoOfGlues = 1;
 
         startPosition = transform.position;
 
         sfxValue = PlayerPrefs.GetInt(HashIDs.SFXVolumeLevelStr) / 100f;
     }
 
-    // Generates the Rivets.
-    void GenerateRivets()
+    // Generates the glue.
+    void GenerateGlue()
     {
-        for (int i = 0; i < NoOfRivets; i++)
+        for (int i = 0; i < NoOfGlues; i++)
         {
             Instantiate(oneGlue, transform.position, Quaternion.identity);
 
@@ -63,7 +63,7 @@ public class GlueBombControlScript : MonoBehaviour
 
 
     // To find out a target position that will be assigned to the Bat.
-    Vector3 GetARivetTargetPosition1()
+    Vector3 GetAGlueTargetPosition1()
     {
 
 
@@ -99,7 +99,7 @@ public class GlueBombControlScript : MonoBehaviour
         }
     }
     // To find out a target position that will be assigned to the Bat.
-    Vector3 GetARivetTargetPosition2()
+    Vector3 GetAGlueTargetPosition2()
     {
 
         int randInt;
@@ -169,19 +169,19 @@ public class GlueBombControlScript : MonoBehaviour
 
 
             // Glue and the splash effect spawn only on the first blasted frame.
-            if (!IsRivetsCreatedWhileDying)
+            if (!IsGlueCreatedWhileDying)
             {
-                GenerateRivets();
+                GenerateGlue();
 
 
                 // To blow off an explosion effect when this happens.
                 Instantiate(splEffect, transform.position, Quaternion.identity);
 
 
-                // Rivet Spreading sound
+                // Glue spreading sound
                 AudioSource.PlayClipAtPoint(splEffectSound, transform.position, sfxValue);
 
-                IsRivetsCreatedWhileDying = true;
+                IsGlueCreatedWhileDying = true;
             }
 
             // The bomb is removed on its 11th frame after blasting.

@@ -207,17 +207,17 @@ public class XmlBossScript : MonoBehaviour {
 		is_timer_inlevel=is_timer_inlevel.Replace("\"",string.Empty);
 		IsTimerPresentForThisLevel=bool.Parse(is_timer_inlevel);
 		
-		string is_level1_special=localContainer.basicSetOne.isspeciallevel1;
-		is_level1_special=is_level1_special.Replace("\"",string.Empty);
-		IsItSpecialLevel1=bool.Parse(is_level1_special);
+		string is_level_special=localContainer.basicSetOne.isspeciallevel1;
+		is_level_special=is_level_special.Replace("\"",string.Empty);
+		IsItSpecialLevel1=bool.Parse(is_level_special);
 		
-		is_level1_special=localContainer.basicSetOne.isspeciallevel2;
-		is_level1_special=is_level1_special.Replace("\"",string.Empty);
-		IsItSpecialLevel2=bool.Parse(is_level1_special);
+		is_level_special=localContainer.basicSetOne.isspeciallevel2;
+		is_level_special=is_level_special.Replace("\"",string.Empty);
+		IsItSpecialLevel2=bool.Parse(is_level_special);
 		
-		is_level1_special=localContainer.basicSetOne.isspeciallevel3;
-		is_level1_special=is_level1_special.Replace("\"",string.Empty);
-		IsItSpecialLevel3=bool.Parse(is_level1_special);
+		is_level_special=localContainer.basicSetOne.isspeciallevel3;
+		is_level_special=is_level_special.Replace("\"",string.Empty);
+		IsItSpecialLevel3=bool.Parse(is_level_special);
 	}
 	
 	/// <summary>
