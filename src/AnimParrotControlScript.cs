@@ -67,7 +67,8 @@ public class AnimParrotControlScript : MonoBehaviour {
 		shriekCounterMax = Random.Range(200,500);
 		IsGotTrappedInNet = false;
 	    localPlayer = GameObject.FindGameObjectWithTag("Player");
-		// This must run before line 126, because the random start point depends on the level band.
+		// This must run before GetARandomDestinationInRange below, because the start point depends
+		// on the level band.
 		localCurrentLevelNumber = PlayerPrefs.GetInt(HashIDs.CurrentTrackLevelStr);
 		
 		localGameController     = GameObject.FindGameObjectWithTag("GameController");

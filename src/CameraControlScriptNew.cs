@@ -477,8 +477,8 @@ public class CameraControlScriptNew : MonoBehaviour {
 				MouseTouchButton = new Vector2(oneTouch.position.x / rx, oneTouch.position.y / ry);
 				movementReferenceDistance = Vector2.Distance(MouseTouchButton,movementReferencePoint);
 				
-				// While IsScreenTouchSelected is set, touches do not aim. In the code shown it is
-				// never set to true, so this guard does not block anything.
+				// While IsScreenTouchSelected is set, touches do not aim. Nothing sets it to true,
+				// so this guard does not block anything.
 				if (!IsScreenTouchSelected)
 				{
 					Ray theRay = gameCamera.camera.ScreenPointToRay(oneTouch.position);
